@@ -1,0 +1,23 @@
+namespace Cyriren.Platform.Blazor
+{
+    using Microsoft.Extensions.DependencyInjection;
+
+    using Cyriren.Platform.Commands;
+    using Cyriren.Platform.Runners;
+    using Cyriren.Presentation;
+    using Cyriren.Presentation.Services;
+
+    internal sealed class PlatformModule : Module
+    {
+        /// <summary>
+        /// Registers the platform controllers and two singletons: an inline dispatcher and file
+        /// storage in the working directory.
+        /// </summary>
+        public override void ConfigureServices(IServiceCollection services)
+        {
+            services.AddAssemblyControllers();
+            services.AddSingleton<IMainThreadDispatcher, MainThreadDispatcher>();
+            services.AddSingleton<IFileStorageService, DummyFileStorageService>();
+        }
+    }
+}
