@@ -10,14 +10,16 @@ namespace Cyriren.Platform.Blazor
     internal sealed class PlatformModule : Module
     {
         /// <summary>
-        /// Registers the platform controllers and two singletons: an inline dispatcher and file
-        /// storage in the working directory.
+        /// Registers the platform controllers and four singletons: an inline dispatcher, file
+        /// storage in the working directory, the script invoker and the page close dialog.
         /// </summary>
         public override void ConfigureServices(IServiceCollection services)
         {
             services.AddAssemblyControllers();
             services.AddSingleton<IMainThreadDispatcher, MainThreadDispatcher>();
             services.AddSingleton<IFileStorageService, DummyFileStorageService>();
+            services.AddSingleton<IJSScriptInvoker, JSScriptInvoker>();
+            services.AddSingleton<IPageCloseDialog, BrowserPageCloseDialog>();
         }
     }
 }

@@ -1,0 +1,11 @@
+namespace Cyriren.Platform.ViewStates.Commands
+{
+    using System.Text.Json.Serialization;
+
+    [JsonConverter(typeof(JsonStringEnumConverter<UrlOpenTarget>))]
+    public enum UrlOpenTarget
+    {
+        Self,
+        NewTab,
+    }
+}

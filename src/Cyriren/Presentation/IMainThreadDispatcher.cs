@@ -1,0 +1,9 @@
+namespace Cyriren.Presentation
+{
+    using System;
+
+    public interface IMainThreadDispatcher
+    {
+        void BeginInvoke(Action action);
+    }
+}

@@ -1,0 +1,7 @@
+namespace Cyriren.Presentation
+{
+    public enum PlatformType
+    {
+        Wasm,
+    }
+}
