@@ -83,8 +83,6 @@ namespace Cyriren.Platform.Blazor
 
         private void OnNavigationLocationChanged(object sender, LocationChangedEventArgs e)
         {
-            var location = e.Location;
-            var isNavigationIntercepted = e.IsNavigationIntercepted;
         }
 
         /// <summary>
